@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CameraController : MonoBehaviour
+{
+    public static Camera mainCamera;
+
+    private void Awake()
+    {
+        mainCamera = Camera.main;
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class CharacterRotation : MonoBehaviour 
+{
+	public static CharacterRotation Instance;
+	public Transform characterTransform;
+	
+	void Awake()
+	{
+		if (Instance == null)
+			Instance = this;
+	}
+	
+	void Update () 
+	{
+		if (characterTransform != null)
+			characterTransform.Rotate (PV.UP * 100f * Time.deltaTime, Space.World);
+	}
+}

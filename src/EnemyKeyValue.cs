@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class EnemyKeyValue
+{
+    public string name;
+    public EnemyRig rig;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TimerView : MonoBehaviour
+{
+    public Image filledImage;
+}
