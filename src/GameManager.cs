@@ -146,7 +146,7 @@ public class GameManager : MonoBehaviour
         }
         if (GlobalData.isInBonusRound)
         {
-            GlobalData.isInBonusRound = false;
+            DoBonusGameOver();
         }
 
         if (GlobalData.isInRevive)

@@ -29,6 +29,7 @@ public class NewUpdateInfo : MonoBehaviour
 	public void CloseUpdateInfo()
 	{
 		isOpen = false;
+		StartCoroutine (_CloseAll (0.2f));
 	}
 
 	IEnumerator _CloseAll(float duration)

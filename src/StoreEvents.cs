@@ -3,7 +3,13 @@ using UnityEngine;
 
 public class StoreEvents : MonoBehaviour {
 
+	public static StoreEvents Instance;
 	private static bool isRestoreTransactionInitialized;
+
+	void Awake(){
+		if (Instance == null)
+			Instance = this;
+	}
 
 	void  Start(){
 

@@ -181,7 +181,7 @@ public class UIButton : MonoBehaviour
             Notification.Instance.rubyCount.text = 25.ToString();
             SoundManager.Instance.PlaySound(SoundManager.Instance.celebrate);
             Notification.Instance.OpenPopUp(Localize.Instance.GetTextValue(Localize.GetMemberName(() => Messages.congratulation))
-                , Localize.Instance.GetTextValue("you_won"), Notification.TYPE.RUBY,isToShowExtraAd:false);
+                , Localize.Instance.GetTextValue("you_won"), Notification.TYPE.RUBY,isToReload:false);
             AnalyticsService.ReportEvent("menu_video_ad_clicked");
             Store.Give("vc", 25);
 
@@ -199,7 +199,7 @@ public class UIButton : MonoBehaviour
         ItemInfo playerItemInfo = PurchaseManager.Insatnce.UnlockRandomCharacter();
         Notification.Instance.characterImage.sprite = playerItemInfo.characterSprite;
         Notification.Instance.OpenPopUp(Localize.Instance.GetTextValue(Localize.GetMemberName(() => Messages.congratulation))
-                , Localize.Instance.GetTextValue("unlocked"), Notification.TYPE.CHARACTER_UNLOCK, isToShowExtraAd: false);
+                , Localize.Instance.GetTextValue("unlocked"), Notification.TYPE.CHARACTER_UNLOCK, isToReload: false);
         SoundManager.Instance.PlaySound(SoundManager.Instance.celebrate);
     }
 
@@ -210,7 +210,7 @@ public class UIButton : MonoBehaviour
         Store.Give("vc", 25);
         Notification.Instance.rubyCount.text = 25.ToString();
         Notification.Instance.OpenPopUp(Localize.Instance.GetTextValue(Localize.GetMemberName(() => Messages.congratulation))
-                , Localize.Instance.GetTextValue("you_won"), Notification.TYPE.RUBY, isToShowExtraAd: false);
+                , Localize.Instance.GetTextValue("you_won"), Notification.TYPE.RUBY, isToReload: false);
         SoundManager.Instance.PlaySound(SoundManager.Instance.celebrate);
     }
 
@@ -238,7 +238,7 @@ public class UIButton : MonoBehaviour
             Notification.Instance.rubyCount.text = isFinished.ToString();
             SoundManager.Instance.PlaySound(SoundManager.Instance.celebrate);
             Notification.Instance.OpenPopUp(Localize.Instance.GetTextValue(Localize.GetMemberName(() => Messages.congratulation))
-                , Localize.Instance.GetTextValue("you_won"), Notification.TYPE.RUBY,isToShowExtraAd:false);
+                , Localize.Instance.GetTextValue("you_won"), Notification.TYPE.RUBY,isToReload:false);
         });
     }
 

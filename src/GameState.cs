@@ -1,0 +1,4 @@
+public enum GameState
+{
+    COMPLETED = 1
+}

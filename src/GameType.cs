@@ -1,0 +1,6 @@
+public enum GameType
+{
+    ENDLESS,
+    CHALLENGE,
+    TOUTNAMENT
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class UITutorial : MonoBehaviour
+{
+    public GameObject leftHand;
+    public GameObject rightHand;
+}

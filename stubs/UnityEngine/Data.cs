@@ -1,0 +1,118 @@
+// Stand-in for Unity's data and app services: PlayerPrefs, Resources, TextAsset, Application,
+// SystemLanguage and Debug.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    // Saved settings, kept in memory for the life of the process.
+    public static class PlayerPrefs
+    {
+        static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+        public static void SetInt(string key, int value) { values[key] = value; }
+        public static void SetFloat(string key, float value) { values[key] = value; }
+        public static void SetString(string key, string value) { values[key] = value ?? ""; }
+
+        // A key saved with another type gives the default, as in Unity.
+        public static int GetInt(string key, int defaultValue = 0)
+        {
+            return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
+        }
+        public static float GetFloat(string key, float defaultValue = 0f)
+        {
+            return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
+        }
+        public static string GetString(string key, string defaultValue = "")
+        {
+            return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
+        }
+
+        public static bool HasKey(string key) { return values.ContainsKey(key); }
+        public static void DeleteKey(string key) { values.Remove(key); }
+        public static void DeleteAll() { values.Clear(); }
+        public static void Save() { }
+    }
+
+    public class TextAsset : Object
+    {
+        public TextAsset() : this("") { }
+        public TextAsset(string text) { this.text = text; }
+
+        public string text { get; }
+        public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
+
+        public override string ToString() { return text; }
+    }
+
+    // Assets under Resources/: a text asset is the file Resources/<path>.txt beside the game assembly.
+    public static class Resources
+    {
+        public static Object Load(string path)
+        {
+            string file = Path.Combine(AppContext.BaseDirectory, "Resources", path.Replace('\\', '/') + ".txt");
+            if (!File.Exists(file)) return null;
+            return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
+        }
+
+        public static T Load<T>(string path) where T : Object { return Load(path) as T; }
+    }
+
+    public static class Application
+    {
+        public static string bundleIdentifier { get { return "com.example.game"; } }
+        public static string identifier { get { return bundleIdentifier; } }
+        public static string version { get { return "1.0"; } }
+
+        // Settable so a test can try another system language.
+        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
+
+        public static int targetFrameRate { get; set; } = -1;
+
+        // A folder under the system temp folder, made when first asked for.
+        public static string persistentDataPath
+        {
+            get
+            {
+                string dir = Path.Combine(Path.GetTempPath(), "game-persistent-data");
+                Directory.CreateDirectory(dir);
+                return dir;
+            }
+        }
+
+        public static bool HasQuit;
+
+        public static void OpenURL(string url) { Printer.Print("OpenURL " + url); }
+
+        public static void Quit()
+        {
+            HasQuit = true;
+            Printer.Print("Application.Quit");
+        }
+    }
+
+    public enum SystemLanguage
+    {
+        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English,
+        Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian,
+        Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian,
+        Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified,
+        ChineseTraditional, Unknown
+    }
+
+    // Log lines go to the Printer only when Echo is on (off by default, to keep runs quiet).
+    public static class Debug
+    {
+        public static bool Echo;
+
+        public static void Log(object message) { Write("[log] ", message); }
+        public static void LogWarning(object message) { Write("[warning] ", message); }
+        public static void LogError(object message) { Write("[error] ", message); }
+
+        static void Write(string prefix, object message)
+        {
+            if (Echo) Printer.Print(prefix + (message == null ? "Null" : message.ToString()));
+        }
+    }
+}

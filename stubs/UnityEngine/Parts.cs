@@ -1,0 +1,163 @@
+// Stand-in for Unity's plain parts: Animator, ParticleSystem, AudioSource, renderers, Sprite, TextMesh, UI and UnityEvent.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine.Events;
+
+namespace UnityEngine
+{
+    public class Sprite : Object
+    {
+        public Sprite(string name) { this.name = name; }
+    }
+
+    public class AudioClip : Object
+    {
+        public AudioClip(string name) { this.name = name; }
+    }
+
+    public class Animator : Behaviour
+    {
+        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+
+        public void SetTrigger(string name) { parameters[name] = true; }
+        public void ResetTrigger(string name) { parameters[name] = false; }
+        public void SetBool(string name, bool value) { parameters[name] = value; }
+        public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
+        public void SetInteger(string name, int value) { parameters[name] = value; }
+        public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) && v is int i ? i : 0; }
+        public void SetFloat(string name, float value) { parameters[name] = value; }
+        public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) && v is float f ? f : 0; }
+    }
+
+    // Plays for duration seconds of game time (or until Stop when looping); plays on activation if playOnAwake.
+    public class ParticleSystem : Component
+    {
+        public float duration = 1f;
+        public bool loop;
+        public bool playOnAwake = true;
+        bool playing;
+        float startTime;
+
+        public bool isPlaying { get { return playing && (loop || Time.time - startTime < duration); } }
+        public bool isStopped { get { return !isPlaying; } }
+
+        public void Play(bool withChildren = true)
+        {
+            if (!gameObject.activeInHierarchy) return;
+            playing = true;
+            startTime = Time.time;
+            if (withChildren) foreach (ParticleSystem ps in Children()) ps.Play(false);
+        }
+
+        public void Stop(bool withChildren = true)
+        {
+            playing = false;
+            if (withChildren) foreach (ParticleSystem ps in Children()) ps.Stop(false);
+        }
+
+        ParticleSystem[] Children() { return transform.GetComponentsInChildren<ParticleSystem>(true).Where(p => p != this).ToArray(); }
+
+        internal override void OnLive(bool on)
+        {
+            if (on && playOnAwake) Play(false);
+            if (!on) playing = false;
+        }
+    }
+
+    // No sound: a looping source plays until Stop, another for about a second of real time.
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public bool loop, mute;
+        public float volume = 1f;
+        bool playing;
+        float startTime;
+
+        public bool isPlaying { get { return playing && (loop || Time.unscaledTime - startTime < 1f); } }
+
+        public void Play()
+        {
+            if (!enabled || !gameObject.activeInHierarchy) return;
+            playing = true;
+            startTime = Time.unscaledTime;
+        }
+
+        public void Stop() { playing = false; }
+
+        internal override void OnLive(bool on) { if (!on) playing = false; }
+    }
+
+    public class Renderer : Behaviour
+    {
+        public int sortingOrder;
+        public string sortingLayerName = "Default";
+    }
+
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite;
+        public Color color = new Color(1, 1, 1, 1);
+        public bool flipX, flipY;
+    }
+
+    public class MeshRenderer : Renderer { }
+
+    public class Canvas : Behaviour
+    {
+        public Camera worldCamera;
+        public int sortingOrder;
+    }
+
+    public class TextMesh : Component
+    {
+        public string text = "";
+        public Color color = new Color(1, 1, 1, 1);
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public class Graphic : Behaviour
+    {
+        public Color color = new Color(1, 1, 1, 1);
+    }
+
+    public class Text : Graphic
+    {
+        public string text = "";
+        public int fontSize = 14;
+    }
+
+    public class Image : Graphic
+    {
+        public Sprite sprite;
+        public float fillAmount = 1f;
+    }
+
+    public class Button : Behaviour
+    {
+        public bool interactable = true;
+        public UnityEvent onClick = new UnityEvent();
+    }
+}
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+
+    [Serializable]
+    public class UnityEvent
+    {
+        readonly List<UnityAction> listeners = new List<UnityAction>();
+
+        public void AddListener(UnityAction call) { listeners.Add(call); }
+        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
+        public void RemoveAllListeners() { listeners.Clear(); }
+
+        public void Invoke()
+        {
+            foreach (UnityAction call in listeners.ToArray()) call();
+        }
+    }
+}
