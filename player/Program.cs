@@ -48,7 +48,7 @@ public static class Program
         }
     }
 
-    static void Run(string[] words)
+    public static void Run(string[] words)
     {
         switch (words[0])
         {

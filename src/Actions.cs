@@ -7,50 +7,40 @@ public static class Actions
 {
     public static IEnumerator FadeTo(SpriteRenderer sr, float alpha, float duration)
     {
-        return Fade(() => sr.color, (Color c) => sr.color = c, alpha, duration);
+        return Tween(sr.color, WithAlpha(sr.color, alpha), Color.Lerp, (Color c) => sr.color = c, duration);
     }
 
     public static IEnumerator FadeTo(Image image, float alpha, float duration)
     {
-        return Fade(() => image.color, (Color c) => image.color = c, alpha, duration);
+        return Tween(image.color, WithAlpha(image.color, alpha), Color.Lerp, (Color c) => image.color = c, duration);
     }
 
     // Scale a target to scale in duration
     public static IEnumerator ZoomTo(GameObject g, Vector3 scale, float duration)
     {
-        Vector3 startScale = g.transform.localScale;
-        float t = 0;
-        while (t < 1)
-        {
-            t += (Time.deltaTime / duration);
-            g.transform.localScale = Vector3.Lerp(startScale, scale, t);
-            yield return null;
-        }
+        return Tween(g.transform.localScale, scale, Vector3.Lerp, (Vector3 v) => g.transform.localScale = v, duration);
     }
 
     // Move a target to a position in duration
     public static IEnumerator MoveTo(GameObject g, Vector3 position, float duration)
     {
-        Vector3 currentPos = g.transform.localPosition;
-        float t = 0;
-        while (t < 1)
-        {
-            t += (Time.deltaTime / duration);
-            g.transform.localPosition = Vector3.Lerp(currentPos, position, t);
-            yield return null;
-        }
+        return Tween(g.transform.localPosition, position, Vector3.Lerp, (Vector3 v) => g.transform.localPosition = v, duration);
     }
 
-    static IEnumerator Fade(Func<Color> getColor, Action<Color> setColor, float alpha, float duration)
+    static Color WithAlpha(Color color, float alpha)
     {
-        Color startColor = getColor();
-        Color targetColor = startColor;
-        targetColor.a = alpha;
+        color.a = alpha;
+        return color;
+    }
+
+    // Eases from start to target over duration and ends on the target
+    static IEnumerator Tween<T>(T start, T target, Func<T, T, float, T> lerp, Action<T> set, float duration)
+    {
         float t = 0;
         while (t < 1)
         {
             t += (Time.deltaTime / duration);
-            setColor(Color.Lerp(startColor, targetColor, t));
+            set(lerp(start, target, t));
             yield return null;
         }
     }
