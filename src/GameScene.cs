@@ -463,7 +463,7 @@ public static class GameScene
         return page;
     }
 
-    // Eight parts at 45° steps; each part's collider box sits on the rim, large enough that one of
+    // Eight parts at 45° steps; each part's collider box sits on the rim, wide enough that one of
     // them overlaps the hook's box at any angle the wheel stops at
     static GameObject FortuneWheel(GameObject prefabs)
     {
@@ -489,7 +489,7 @@ public static class GameScene
             Spr(part, "Value", null, 0, 1.2f);
             BoxCollider box = Obj("Collider", part, 0, 1.8f).AddComponent<BoxCollider>();
             box.isTrigger = true;
-            box.size = new Vector3(1.2f, 0.6f, 1);
+            box.size = new Vector3(1.0f, 0.6f, 1);
             fortune.valueSprites[i - 1] = new Sprite(prizes[i - 1].ToString());
         }
         return fortune.gameObject;
