@@ -108,12 +108,7 @@ namespace Soomla.Store
 
         public static void TakeItem(string itemId, int amount)
         {
-            VirtualItem item = Find(itemId);
-            VirtualCurrencyPack pack = item as VirtualCurrencyPack;
-            if (pack != null)
-                TakeItem(pack.CurrencyItemId, pack.CurrencyAmount * amount);
-            else
-                SetBalance(item, GetItemBalance(itemId) - amount);
+            GiveItem(itemId, -amount);
         }
 
         // Balances never go below 0; a LifetimeVG is owned at most once.
