@@ -6,23 +6,17 @@ namespace Soomla.Store
 {
     public interface IStoreAssets
     {
-        int GetVersion();
         VirtualCurrency[] GetCurrencies();
         VirtualGood[] GetGoods();
         VirtualCurrencyPack[] GetCurrencyPacks();
-        VirtualCategory[] GetCategories();
     }
 
     public abstract class VirtualItem
     {
         public string ID { get; }
-        public string Name { get; }
-        public string Description { get; }
 
         protected VirtualItem(string name, string description, string itemId)
         {
-            Name = name;
-            Description = description;
             ID = itemId;
         }
 
@@ -73,17 +67,7 @@ namespace Soomla.Store
         }
     }
 
-    public class VirtualCategory
-    {
-        public string Name { get; }
-        public string[] GoodItemIds { get; }
-
-        public VirtualCategory(string name, string[] goodItemIds)
-        {
-            Name = name;
-            GoodItemIds = goodItemIds;
-        }
-    }
+    public class VirtualCategory { }
 
     public abstract class PurchaseType { }
 

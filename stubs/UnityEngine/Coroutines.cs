@@ -14,14 +14,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-    public sealed class WaitUntil : YieldInstruction
-    {
-        internal readonly Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-    }
-
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
@@ -30,7 +22,6 @@ namespace UnityEngine
         internal int frame;
         internal float wake = -1;
         internal Coroutine waitFor;
-        internal Func<bool> until;
     }
 
     internal static class Scheduler
@@ -65,11 +56,9 @@ namespace UnityEngine
             c.frame = Time.frameCount + 1;
             c.wake = -1;
             c.waitFor = null;
-            c.until = null;
             switch (c.routine.Current)
             {
                 case WaitForSeconds w: c.wake = Time.time + w.seconds; break;
-                case WaitUntil u: c.until = u.predicate; break;
                 case Coroutine k: if (!k.done) c.waitFor = k; break;
                 case IEnumerator e:
                     Coroutine inner = Start(c.owner, e);
@@ -102,16 +91,6 @@ namespace UnityEngine
             invokes.Add((owner, method, Time.time + delay));
         }
 
-        internal static void CancelInvoke(MonoBehaviour owner, string method)
-        {
-            invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return invokes.Any(i => i.owner == owner && i.method == method);
-        }
-
         // Once a frame after Update: due invokes, then every coroutine whose wait is over.
         internal static void Tick()
         {
@@ -125,7 +104,6 @@ namespace UnityEngine
                 if (c.done || c.frame > Time.frameCount) continue;
                 if (c.waitFor != null && !c.waitFor.done) continue;
                 if (c.wake >= 0 && c.wake > Time.time + 1e-4f) continue;
-                if (c.until != null && !c.until()) continue;
                 c.waitFor = null;
                 Step(c);
             }

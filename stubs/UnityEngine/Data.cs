@@ -12,7 +12,6 @@ namespace UnityEngine
         static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
         public static void SetInt(string key, int value) { values[key] = value; }
-        public static void SetFloat(string key, float value) { values[key] = value; }
         public static void SetString(string key, string value) { values[key] = value ?? ""; }
 
         // A key saved with another type gives the default, as in Unity.
@@ -20,28 +19,20 @@ namespace UnityEngine
         {
             return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
         }
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-        }
         public static string GetString(string key, string defaultValue = "")
         {
             return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
         }
 
         public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { values.Remove(key); }
         public static void DeleteAll() { values.Clear(); }
-        public static void Save() { }
     }
 
     public class TextAsset : Object
     {
-        public TextAsset() : this("") { }
         public TextAsset(string text) { this.text = text; }
 
         public string text { get; }
-        public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
 
         public override string ToString() { return text; }
     }
@@ -55,18 +46,14 @@ namespace UnityEngine
             if (!File.Exists(file)) return null;
             return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
         }
-
-        public static T Load<T>(string path) where T : Object { return Load(path) as T; }
     }
 
     public static class Application
     {
         public static string bundleIdentifier { get { return "com.example.game"; } }
-        public static string identifier { get { return bundleIdentifier; } }
         public static string version { get { return "1.0"; } }
 
-        // Settable so a test can try another system language.
-        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
+        public static SystemLanguage systemLanguage { get; } = SystemLanguage.English;
 
         public static int targetFrameRate { get; set; } = -1;
 
@@ -107,7 +94,6 @@ namespace UnityEngine
         public static bool Echo;
 
         public static void Log(object message) { Write("[log] ", message); }
-        public static void LogWarning(object message) { Write("[warning] ", message); }
         public static void LogError(object message) { Write("[error] ", message); }
 
         static void Write(string prefix, object message)

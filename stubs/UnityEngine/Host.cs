@@ -2,7 +2,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -23,12 +22,6 @@ namespace UnityEngine
         {
             if (!scenes.TryGetValue(index, out Action build)) throw new ArgumentException("No scene registered for build index " + index);
             SceneManager.Load(index, build);
-        }
-
-        // The live objects without a parent, in creation order (the player's screen walks down from these).
-        public static IEnumerable<GameObject> Roots()
-        {
-            return Engine.objects.Where(o => !o.destroyed && o.transform.parent == null).ToArray();
         }
 
         public static void Frame()
@@ -78,9 +71,9 @@ namespace UnityEngine
         public static void Tap(float x, float y)
         {
             Input.mouse = new Vector3(x, y, 0);
-            Input.down = Input.held = true;
+            Input.down = true;
             Frame();
-            Input.down = Input.held = false;
+            Input.down = false;
             Input.up = true;
             Frame();
             Input.up = false;

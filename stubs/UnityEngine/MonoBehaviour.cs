@@ -22,17 +22,9 @@ namespace UnityEngine
         }
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Scheduler.Start(this, routine); }
-        public Coroutine StartCoroutine(string methodName) { return Scheduler.Start(this, Engine.Call(this, methodName) as IEnumerator); }
-        public void StopCoroutine(Coroutine routine) { Scheduler.Stop(c => c == routine); }
-        public void StopCoroutine(IEnumerator routine) { Scheduler.Stop(c => c.routine == routine); }
         public void StopAllCoroutines() { Scheduler.StopAll(this); }
 
         public void Invoke(string methodName, float time) { Scheduler.Invoke(this, methodName, time); }
-        public void CancelInvoke() { Scheduler.CancelInvoke(this, null); }
-        public void CancelInvoke(string methodName) { Scheduler.CancelInvoke(this, methodName); }
-        public bool IsInvoking(string methodName) { return Scheduler.IsInvoking(this, methodName); }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     internal static class Engine

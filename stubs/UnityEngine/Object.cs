@@ -48,9 +48,6 @@ namespace UnityEngine
         }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Copy(original, null); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Copy(original, parent); }
-        public static Object Instantiate(Object original) { return Copy(original, null); }
-        public static Object Instantiate(Object original, Transform parent) { return Copy(original, parent); }
 
         static Object Copy(Object original, Transform parent)
         {
@@ -63,8 +60,6 @@ namespace UnityEngine
         {
             return Engine.components.Where(c => !c.destroyed && c.gameObject.activeInHierarchy).OfType<T>().ToArray();
         }
-
-        public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
     }
 
     // Instantiate's copy: the hierarchy, its components and their fields, with references into it pointed at the copy.

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UnityEngine.Events;
 
 namespace UnityEngine
 {
@@ -11,35 +10,24 @@ namespace UnityEngine
         public Sprite(string name) { this.name = name; }
     }
 
-    public class AudioClip : Object
-    {
-        public AudioClip(string name) { this.name = name; }
-    }
-
     public class Animator : Behaviour
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 
         public void SetTrigger(string name) { parameters[name] = true; }
-        public void ResetTrigger(string name) { parameters[name] = false; }
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
-        public void SetInteger(string name, int value) { parameters[name] = value; }
-        public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) && v is int i ? i : 0; }
-        public void SetFloat(string name, float value) { parameters[name] = value; }
-        public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) && v is float f ? f : 0; }
     }
 
-    // Plays for duration seconds of game time (or until Stop when looping); plays on activation if playOnAwake.
+    // Plays for duration seconds of game time (or until Stop); plays on activation if playOnAwake.
     public class ParticleSystem : Component
     {
         public float duration = 1f;
-        public bool loop;
         public bool playOnAwake = true;
         bool playing;
         float startTime;
 
-        public bool isPlaying { get { return playing && (loop || Time.time - startTime < duration); } }
+        public bool isPlaying { get { return playing && Time.time - startTime < duration; } }
         public bool isStopped { get { return !isPlaying; } }
 
         public void Play(bool withChildren = true)
@@ -68,9 +56,7 @@ namespace UnityEngine
     // No sound: a looping source plays until Stop, another for about a second of real time.
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public bool loop, mute;
-        public float volume = 1f;
         bool playing;
         float startTime;
 
@@ -91,14 +77,12 @@ namespace UnityEngine
     public class Renderer : Behaviour
     {
         public int sortingOrder;
-        public string sortingLayerName = "Default";
     }
 
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite;
         public Color color = new Color(1, 1, 1, 1);
-        public bool flipX, flipY;
     }
 
     public class MeshRenderer : Renderer { }
@@ -106,13 +90,11 @@ namespace UnityEngine
     public class Canvas : Behaviour
     {
         public Camera worldCamera;
-        public int sortingOrder;
     }
 
     public class TextMesh : Component
     {
         public string text = "";
-        public Color color = new Color(1, 1, 1, 1);
     }
 }
 
@@ -126,7 +108,6 @@ namespace UnityEngine.UI
     public class Text : Graphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 
     public class Image : Graphic
@@ -135,11 +116,7 @@ namespace UnityEngine.UI
         public float fillAmount = 1f;
     }
 
-    public class Button : Behaviour
-    {
-        public bool interactable = true;
-        public UnityEvent onClick = new UnityEvent();
-    }
+    public class Button : Behaviour { }
 }
 
 namespace UnityEngine.Events
@@ -152,8 +129,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction> listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
-        public void RemoveAllListeners() { listeners.Clear(); }
 
         public void Invoke()
         {

@@ -32,7 +32,6 @@ namespace UnityEngine
         public float angularDrag = 0.05f;
         public float maxAngularVelocity = 7f;
         public float sleepThreshold = 0.005f;
-        public bool isKinematic;
 
         public void AddTorque(Vector3 torque)
         {
@@ -48,7 +47,6 @@ namespace UnityEngine
         // One fixed step: drag, rest once the spin energy is below sleepThreshold, and the turn about the spin axis.
         internal void Step(float dt)
         {
-            if (isKinematic) return;
             Vector3 w = Cap(angularVelocity) * Mathf.Clamp01(1 - angularDrag * dt);
             float m = w.magnitude;
             if (0.5f * m * m < sleepThreshold) { angularVelocity = new Vector3(0, 0, 0); return; }
@@ -61,9 +59,7 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public Vector3 point;
         public float distance;
-        public Transform transform { get { return collider?.transform; } }
     }
 
     public static class Physics
@@ -158,7 +154,7 @@ namespace UnityEngine
                     far = Mathf.Min(far, Mathf.Max(t1, t2));
                 }
                 if (near <= far && near >= 0 && near <= maxDistance && (hit.collider == null || near < hit.distance))
-                    hit = new RaycastHit { collider = c, point = origin + d * near, distance = near };
+                    hit = new RaycastHit { collider = c, distance = near };
             }
             return hit.collider != null;
         }

@@ -11,16 +11,12 @@ namespace UnityEngine.SocialPlatforms
 {
     public class LocalUser
     {
-        public bool authenticated { get; internal set; }
         public string userName { get; internal set; }
-        public string id { get; internal set; }
 
         /// <summary>The local user signs in at once.</summary>
         public void Authenticate(Action<bool> callback)
         {
-            authenticated = true;
             userName = "Player";
-            id = "local";
             Printer.Print("Social: signed in as " + userName);
             callback?.Invoke(true);
         }

@@ -12,10 +12,8 @@ namespace UnityEngine
         public static float timeScale = 1f;
         public static float fixedDeltaTime = 0.02f;
         public static float deltaTime { get { return inFixed ? fixedDeltaTime : frame * timeScale; } }
-        public static float unscaledDeltaTime { get { return frame; } }
         public static float time { get; internal set; }
         public static float unscaledTime { get; internal set; }
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
         public static int frameCount { get; internal set; }
 
         internal static void Reset()
@@ -39,20 +37,18 @@ namespace UnityEngine
     public static class Input
     {
         internal static Vector3 mouse;
-        internal static bool down, up, held;
+        internal static bool down, up;
         internal static readonly HashSet<KeyCode> keysUp = new HashSet<KeyCode>();
 
         public static Vector3 mousePosition { get { return mouse; } }
         public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
-        public static bool GetMouseButton(int button) { return button == 0 && held; }
         public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
-        public static bool GetKeyDown(KeyCode key) { return keysUp.Contains(key); }
 
         internal static void Reset()
         {
             mouse = new Vector3(0, 0, 0);
-            down = up = held = false;
+            down = up = false;
             keysUp.Clear();
         }
     }
@@ -81,13 +77,6 @@ namespace UnityEngine
             Vector3 p = transform.position;
             return new Vector3(p.x + (screen.x / Screen.width - 0.5f) * 2 * orthographicSize * aspect,
                 p.y + (screen.y / Screen.height - 0.5f) * 2 * orthographicSize, p.z + screen.z);
-        }
-
-        public Vector3 WorldToScreenPoint(Vector3 world)
-        {
-            Vector3 p = transform.position;
-            return new Vector3(((world.x - p.x) / (2 * orthographicSize * aspect) + 0.5f) * Screen.width,
-                ((world.y - p.y) / (2 * orthographicSize) + 0.5f) * Screen.height, world.z - p.z);
         }
     }
 }

@@ -41,10 +41,6 @@ namespace UnityEngine
         }
 
         public Transform root { get { return parentRef == null ? this : parentRef.root; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
-        public int GetSiblingIndex() { return parentRef == null ? 0 : parentRef.children.IndexOf(this); }
-        public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentRef) if (t == p) return true; return false; }
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
         // A name, or a path "a/b", followed down through the children (inactive ones too), as Unity does.
@@ -73,12 +69,9 @@ namespace UnityEngine
 
         public Vector3 lossyScale { get { return parentRef == null ? localScale : Mul(parentRef.lossyScale, localScale); } }
 
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
         public Vector3 forward { get { return rotation * new Vector3(0, 0, 1); } }
-        public Vector3 up { get { return rotation * new Vector3(0, 1, 0); } }
-        public Vector3 right { get { return rotation * new Vector3(1, 0, 0); } }
 
         public Vector3 TransformPoint(Vector3 p)
         {
@@ -93,7 +86,6 @@ namespace UnityEngine
         }
 
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
         public void Translate(Vector3 translation, Space relativeTo = Space.Self)
         {
@@ -107,9 +99,6 @@ namespace UnityEngine
             else localRotation = localRotation * q;
         }
 
-        public void LookAt(Transform target) { LookAt(target.position, new Vector3(0, 1, 0)); }
-        public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, new Vector3(0, 1, 0)); }
-
         public void LookAt(Vector3 worldPosition, Vector3 worldUp)
         {
             Vector3 d = worldPosition - position;
@@ -121,11 +110,6 @@ namespace UnityEngine
             yield return this;
             foreach (Transform c in children.ToArray())
                 foreach (Transform d in c.SelfAndDescendants()) yield return d;
-        }
-
-        internal T GetComponentInChildren<T>()
-        {
-            return GetComponentsInChildren<T>(false).FirstOrDefault();
         }
 
         internal T[] GetComponentsInChildren<T>(bool includeInactive)
