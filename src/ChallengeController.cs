@@ -23,6 +23,7 @@ public class ChallengeController : MonoBehaviour
         else
         {
             challengeTimer.timerView.gameObject.SetActive(false);
+            challengeTimer.enabled = false;
         }
     }
 

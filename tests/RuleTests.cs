@@ -35,25 +35,28 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void ChallengeSetsPlayersAndTargetLossPaysNothingTargetPaysOnce()
+    public void ChallengeLostPaysNothingAndItsTimerDoesNotWinTheNextUntimedOne()
     {
-        Do("click " + Menu + "Bottom/Challenge ChallengePage", "wait 1", "click UI/Pages/Challenge/Challenge3/Play PlayChallenge 3", "wait 1");
-        Assert.Equal(4, Enemies().Count(e => e.gameObject.activeSelf));
-        Assert.Equal("0/3", Text("UI/Pages/GamePlay/Score"));
+        Do("click " + Menu + "Bottom/Challenge ChallengePage", "wait 1", "click UI/Pages/Challenge/Challenge2/Play PlayChallenge 2", "wait 1");
         Touch();
         Assert.Equal("OOPS! - YOU LOST!", Popup());
         Assert.Equal(0, Balance());
-        Assert.Equal(0, PlayerPrefs.GetInt("challenge_4"));
+        Assert.Equal(0, PlayerPrefs.GetInt("challenge_3"));
         Do(Ok, "wait 1");
         Assert.Equal("Challenge", Page());
-        Do("click UI/Pages/Challenge/Challenge0/Play PlayChallenge 0", "wait 1");
+        Do("click UI/Pages/Challenge/Challenge3/Play PlayChallenge 3", "wait 1");
+        Assert.Equal(4, Enemies().Count(e => e.gameObject.activeSelf));
+        Assert.Equal("0/3", Text("UI/Pages/GamePlay/Score"));
         ClearField();
+        Do("wait 12");
+        Assert.Null(Popup());
+        Assert.Equal(0, PlayerPrefs.GetInt("challenge_4"));
         Score(3);
-        Assert.Equal(20, Balance());
-        Assert.Equal(1, PlayerPrefs.GetInt("challenge_1"));
+        Assert.Equal(50, Balance());
+        Assert.Equal(1, PlayerPrefs.GetInt("challenge_4"));
         Do(Ok, "wait 2");
         Assert.Equal("Challenge", Page());
-        Assert.False(Active("UI/Pages/Challenge/Challenge0/Play"));
+        Assert.False(Active("UI/Pages/Challenge/Challenge3/Play"));
         Assert.Empty(Host.Errors);
     }
 
