@@ -477,7 +477,9 @@ public static class GameScene
         hook.AddComponent<Hook>();
         BoxCollider hookBox = hook.AddComponent<BoxCollider>();
         hookBox.isTrigger = true;
-        hookBox.size = new Vector3(0.4f, 0.4f, 1);
+        // As wide as lets the hook's box and a part's (1.0 wide, 1.8 from the centre) meet at the
+        // 22.5-degree border between two parts: at any stop angle one part touches the hook
+        hookBox.size = new Vector3(2 * (1.8f * Mathf.Sin(22.5f * Mathf.Deg2Rad) - 0.5f), 0.4f, 1);
         GameObject wheel = Spr(fortune.gameObject, "Wheel", "wheel", 0, 0).gameObject;
         wheel.AddComponent<Rigidbody>().angularDrag = 0;
         GameObject parts = Obj("WheelParts", wheel);

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -127,20 +128,25 @@ public class JobTests : GameTest
         Assert.Equal(0, Balance());
         Assert.False(Active("UI/Pages/Fortune/Spin"));
         Do("wait 18");
-        // The parts whose collider box touches the hook's box (two when the wheel stops on a border)
-        Transform wheel = GameObject.Find("FortuneWheel").transform;
+        // The parts whose collider box touches the hook's box: one at the stop, the prize paid, and one at every angle
+        Transform wheel = GameObject.Find("FortuneWheel").transform, parts = wheel.Find("Wheel/WheelParts");
         BoxCollider hook = wheel.Find("Hook").GetComponent<BoxCollider>();
-        string[] under = wheel.Find("Wheel/WheelParts").Cast<Transform>().Where(p =>
+        Func<string[]> under = () => parts.Cast<Transform>().Where(p =>
         {
             BoxCollider box = p.Find("Collider").GetComponent<BoxCollider>();
             Vector3 d = box.transform.position - hook.transform.position;
-            return Mathf.Abs(d.x) < (box.size.x + hook.size.x) / 2 && Mathf.Abs(d.y) < (box.size.y + hook.size.y) / 2;
+            return Mathf.Abs(d.x) <= (box.size.x + hook.size.x) / 2 && Mathf.Abs(d.y) <= (box.size.y + hook.size.y) / 2;
         }).Select(p => p.Find("Value").GetComponent<SpriteRenderer>().sprite.name).ToArray();
         string prize = Balance().ToString();
-        Assert.Contains(prize, under);
+        Assert.Equal(new[] { prize }, under());
         Assert.Equal(prize, Notification.Instance.rubyCount.text);
         Assert.Equal("CONGRATULATION! - YOU WON!", Popup());
         Assert.True(Active("UI/Pages/Fortune/Spin"));
+        for (float angle = 0.1f; angle < 360; angle += 0.2f)
+        {
+            parts.parent.localRotation = Quaternion.Euler(0, 0, angle);
+            Assert.Single(under());
+        }
         Assert.Empty(Host.Errors);
     }
 
