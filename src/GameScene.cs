@@ -266,7 +266,6 @@ public static class GameScene
         menu.top = Obj("Top", page);
         menu.bottom = Obj("Bottom", page);
         Txt(menu.top, "game_modes", key: true);
-        Currency(menu.top);
         UISound uiSound = page.AddComponent<UISound>();
         uiSound.soundImage = UBtn(menu.top, "Sound").GetComponent<Image>();          // ToggleSound
         uiSound.musicImage = Img(uiSound.soundImage.gameObject, "Music");

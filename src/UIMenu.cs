@@ -21,7 +21,7 @@ public class UIMenu : MonoBehaviour
         temp.a = 0.9f;
         panelImage.color = temp;
         UISound.CheckSound(SoundManager.isSound);
-        UIPurchasePageCurrency.UpdateCurrency(Store.GetBalance("vc"));
+        
     }
 
    
