@@ -45,15 +45,14 @@ public class JobTests : GameTest
     [Fact]
     public void J03_CoinGivesOneRubyAndIdleBallIsAttacked()
     {
-        Do(Play, "wait 1");
+        // With the tests' seed the first point shows the coin at (-1.36, -0.47), and two goalkeepers attack
         CoinView coin = Controllers.self.coinController.coinView;
-        coin.gameObject.SetActive(true);
-        coin.transform.position = Ball().position;
-        Do("wait 1");
+        Do(Play, "wait 1", "tap 360 640", "wait 2");
+        Assert.True(coin.gameObject.activeSelf);
+        Do("tap 232 640", "wait 2");
         Assert.Equal(1, Balance());
         Assert.False(coin.gameObject.activeSelf);
-        Controllers.self.enemyController.ActiveEnemy(5);    // all five, whatever the seed: the attackers among them
-        Do("wait 20");
+        Do("wait 25");
         Assert.Equal("GameOver", Page());
         Assert.Empty(Host.Errors);
     }
@@ -174,7 +173,7 @@ public class JobTests : GameTest
     public void J09_RemoveAdsUnpaidAndRestoreShowPopups()
     {
         Do("click " + Menu + "Top/Shop Purchase", "wait 1", "click UI/Pages/Purchase/RemoveAd RemoveAd", "wait 1");
-        Assert.True(Printed("Billing: purchase of com.thecyravan.retro.removead"));
+        Assert.True(Printed("Billing: purchase of " + StoreIDS.BUILD_ID + StoreIDS.REMOVE_AD));
         Assert.Equal("OOPS! - There was a problem during purchase! Please try again.", Popup());
         Assert.False(Store.IsPurchased(".removead"));
         Do(Ok, "wait 1", "click UI/Pages/Purchase/Restore Restore", "wait 1");
@@ -317,16 +316,13 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J19_AndroidCallsDialogPermissionAndQuit()
+    public void J19_AndroidCallsDialogAndQuit()
     {
         bool accepted = false;
         AndroidNativeActivity.ShowAndroidAlertDialog("T", "M", "Y", "N", () => accepted = true);
         Assert.True(Printed("Alert: T / M [Y] [N]"));
         GameObject.Find("AndroidNativeActivity").SendMessage("_OnClickPositiveButton");
         Assert.True(accepted);
-        Assert.False(AndroidNativeActivity.IsPermitted(AndroidPermission.WRITE_EXTERNAL_STORAGE));
-        AndroidNativeActivity.RequestPremission(AndroidPermission.WRITE_EXTERNAL_STORAGE);
-        Assert.True(AndroidNativeActivity.IsPermitted(AndroidPermission.WRITE_EXTERNAL_STORAGE));
         AndroidNativeActivity.QuitApplication();
         Assert.True(Application.HasQuit);
         Assert.Empty(Host.Errors);

@@ -19,8 +19,6 @@ namespace Soomla.Store
         {
             ID = itemId;
         }
-
-        public override string ToString() { return ID; }
     }
 
     public abstract class PurchasableVirtualItem : VirtualItem
@@ -52,19 +50,12 @@ namespace Soomla.Store
             : base(name, description, itemId, purchaseType) { }
     }
 
-    /// <summary>A pack that gives CurrencyAmount of the currency CurrencyItemId.</summary>
+    /// <summary>A pack of the currency, sold at the market.</summary>
     public class VirtualCurrencyPack : PurchasableVirtualItem
     {
-        public int CurrencyAmount { get; }
-        public string CurrencyItemId { get; }
-
         public VirtualCurrencyPack(string name, string description, string itemId, int currencyAmount,
                                    string currencyItemId, PurchaseType purchaseType)
-            : base(name, description, itemId, purchaseType)
-        {
-            CurrencyAmount = currencyAmount;
-            CurrencyItemId = currencyItemId;
-        }
+            : base(name, description, itemId, purchaseType) { }
     }
 
     public class VirtualCategory { }
@@ -84,23 +75,10 @@ namespace Soomla.Store
         }
     }
 
-    /// <summary>Paid with Amount of another virtual item (usually a currency).</summary>
+    /// <summary>Paid with an amount of another virtual item (usually a currency).</summary>
     public class PurchaseWithVirtualItem : PurchaseType
     {
-        public string TargetItemId { get; }
-        public int Amount { get; }
-
-        public PurchaseWithVirtualItem(string targetItemId, int amount)
-        {
-            TargetItemId = targetItemId;
-            Amount = amount;
-        }
-    }
-
-    public class InsufficientFundsException : Exception
-    {
-        public InsufficientFundsException(string itemId, int needed, int balance)
-            : base("Not enough " + itemId + ": " + needed + " needed, " + balance + " owned") { }
+        public PurchaseWithVirtualItem(string targetItemId, int amount) { }
     }
 
     public class VirtualItemNotFoundException : Exception

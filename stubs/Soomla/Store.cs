@@ -1,6 +1,6 @@
 // Stand-in for the Soomla store SDK: store initialization, an in-memory inventory with real
-// balances, purchases with virtual items, a billing stand-in that answers every market purchase
-// unpaid, and the store's static events.
+// balances, a billing stand-in that answers every market purchase unpaid, and the store's static
+// events.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -20,7 +20,6 @@ namespace Soomla.Store
 
         internal static void StoreInitialized() { OnSoomlaStoreInitialized?.Invoke(); }
         internal static void PurchaseStarted(PurchasableVirtualItem item) { OnItemPurchaseStarted?.Invoke(item); }
-        internal static void Purchased(PurchasableVirtualItem item, string payload) { OnItemPurchased?.Invoke(item, payload); }
         internal static void BalanceChanged(VirtualCurrency c, int balance, int added) { OnCurrencyBalanceChanged?.Invoke(c, balance, added); }
         internal static void MarketCancelled(PurchasableVirtualItem item) { OnMarketPurchaseCancelled?.Invoke(item); }
         internal static void RestoreStarted() { OnRestoreTransactionsStarted?.Invoke(); }
@@ -98,12 +97,7 @@ namespace Soomla.Store
 
         public static void GiveItem(string itemId, int amount)
         {
-            VirtualItem item = Find(itemId);
-            VirtualCurrencyPack pack = item as VirtualCurrencyPack;
-            if (pack != null)
-                GiveItem(pack.CurrencyItemId, pack.CurrencyAmount * amount);
-            else
-                SetBalance(item, GetItemBalance(itemId) + amount);
+            SetBalance(Find(itemId), GetItemBalance(itemId) + amount);
         }
 
         public static void TakeItem(string itemId, int amount)
@@ -124,31 +118,11 @@ namespace Soomla.Store
 
         public static void BuyItem(string itemId)
         {
-            PurchasableVirtualItem item = Find(itemId) as PurchasableVirtualItem;
-            if (item == null) throw new VirtualItemNotFoundException(itemId);
-
-            PurchaseWithMarket market = item.PurchaseType as PurchaseWithMarket;
-            if (market != null)
-            {
-                Printer.Print("Billing: purchase of " + market.ProductId + " (" + market.Price.ToString(System.Globalization.CultureInfo.InvariantCulture) + ") - not paid, cancelled");
-                StoreEvents.PurchaseStarted(item);
-                StoreEvents.MarketCancelled(item);
-                return;
-            }
-
-            PurchaseWithVirtualItem withItem = (PurchaseWithVirtualItem)item.PurchaseType;
-            if (item is LifetimeVG && GetItemBalance(itemId) >= 1)
-            {
-                Printer.Print("Store: " + itemId + " is already owned");
-                return;
-            }
-            int funds = GetItemBalance(withItem.TargetItemId);
-            if (funds < withItem.Amount) throw new InsufficientFundsException(withItem.TargetItemId, withItem.Amount, funds);
+            PurchasableVirtualItem item = (PurchasableVirtualItem)Find(itemId);
+            PurchaseWithMarket market = (PurchaseWithMarket)item.PurchaseType;
+            Printer.Print("Billing: purchase of " + market.ProductId + " (" + market.Price.ToString(System.Globalization.CultureInfo.InvariantCulture) + ") - not paid, cancelled");
             StoreEvents.PurchaseStarted(item);
-            TakeItem(withItem.TargetItemId, withItem.Amount);
-            GiveItem(itemId, 1);
-            Printer.Print("Store: bought " + itemId + " for " + withItem.Amount + " " + withItem.TargetItemId);
-            StoreEvents.Purchased(item, "");
+            StoreEvents.MarketCancelled(item);
         }
     }
 }
