@@ -12,7 +12,7 @@ using Object = UnityEngine.Object;
 /// input ends or the game quits. Lines starting with # are comments, echoed.
 ///   tap X Y                  a touch at screen pixel X, Y (720 x 1280, origin bottom left)
 ///   click PATH METHOD [ARG]  a button press: METHOD on the object at PATH (or the nearest parent
-///                            that has it), ARG as a string, an int or the object of that name
+///                            that has it), ARG as a string, an int or the object itself (its name)
 ///   key NAME                 a key released (Escape is Android's back button)
 ///   pause                    the app goes to the background
 ///   wait SECONDS             lets that much game time pass
@@ -102,23 +102,9 @@ public static class Program
             value = arg;
         else if (type == typeof(int) && int.TryParse(arg, out int i))
             value = i;
-        else if (type == typeof(bool) && bool.TryParse(arg, out bool b))
-            value = b;
-        else if (type == typeof(GameObject))
-            value = Named(target, arg);
+        else if (type == typeof(GameObject) && target.name == arg)
+            value = target;
         return value != null;
-    }
-
-    // The clicked object itself, an active object of that name, or one among its siblings and children
-    static GameObject Named(GameObject target, string name)
-    {
-        if (target.name == name)
-            return target;
-        GameObject found = GameObject.Find(name);
-        if (found != null)
-            return found;
-        Transform t = (target.transform.parent != null ? target.transform.parent.Find(name) : null) ?? target.transform.Find(name);
-        return t != null ? t.gameObject : null;
     }
 
     static void Screen()

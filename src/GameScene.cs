@@ -43,8 +43,6 @@ public static class GameScene
         camObj.transform.localPosition = new Vector3(0, 0, -10);
         camObj.tag = "MainCamera";
         Camera cam = camObj.AddComponent<Camera>();
-        cam.orthographic = true;
-        cam.orthographicSize = 5;
 
         GameObject controllersObj = Obj("Controllers");
         Controllers c = controllersObj.AddComponent<Controllers>();
@@ -192,7 +190,7 @@ public static class GameScene
         n.UIRuby = Img(popUp, "Ruby", "ruby").gameObject;
         n.rubyCount = Txt(n.UIRuby, "Count");
         n.rubyParticle = Particles(n.UIRuby, "Particles", 0);
-        // Yes: Submit, No and Ok: ClosePopUp, Share: UIButton.Share
+        // Yes: Submit, No and Ok: ClosePopUp (Share shows only on the WOW popup, which nothing opens)
         n.button = Obj("Buttons", n.canvas);
         string[] names = { "Yes", "No", "Ok", "Share" };
         n.buttons = new GameObject[4];
@@ -202,7 +200,6 @@ public static class GameScene
             n.buttons[i] = Btn(n.button, names[i]);
             n.buttonTexts[i] = Txt(n.buttons[i], "Text");
         }
-        n.buttons[3].AddComponent<UIButton>();
         n.UIParentProgressBar = Obj("ProgressBar", n.canvas, active: false);
         n.UIProgressBarPanel = n.UIParentProgressBar.AddComponent<Image>();
         n.UIProgressBarLoading = Img(n.UIParentProgressBar, "Loading", "loading").gameObject;
@@ -268,11 +265,8 @@ public static class GameScene
         Txt(menu.top, "game_modes", key: true);
         UISound uiSound = page.AddComponent<UISound>();
         uiSound.soundImage = UBtn(menu.top, "Sound").GetComponent<Image>();          // ToggleSound
-        uiSound.musicImage = Img(uiSound.soundImage.gameObject, "Music");
         uiSound.soundOnSprite = new Sprite("sound_on");
         uiSound.soundOffSprite = new Sprite("sound_off");
-        uiSound.musicOnSprite = new Sprite("music_on");
-        uiSound.musicOffSprite = new Sprite("music_off");
         UBtn(menu.top, "Shop", "purchase");                                           // Purchase
         UBtn(menu.bottom, "Play", "tap");                                             // PlayEndless
         UBtn(menu.bottom, "Challenge", "challenge");                                  // ChallengePage

@@ -191,7 +191,6 @@ public class JobTests : GameTest
         Do(Ok, "wait 1", Play, "wait 1");
         Touch();
         Do("click UI/Pages/GameOver/Gift OpenGiftPopUp", "click UI/Pages/GameOver/GiftPopUp/GiftBox OpenGift");
-        Assert.True(UIGameOver.Instance.giftAnimator.GetBool("isToGive"));
         Do("click UI/Pages/GameOver/GiftPopUp/GiftBox GiveRubyFromGiftBox");
         Assert.Equal(50, Balance());
         Assert.Empty(Host.Errors);

@@ -192,9 +192,9 @@ public class RuleTests : GameTest
         Assert.Equal(0.5f, Colors.Alpha(Color.white, 127.5f).a);
         GameObject parent = new GameObject("P"), child = new GameObject("C"), grandChild = new GameObject("G"), other = new GameObject("O");
         child.tag = grandChild.tag = "Player";
-        child.transform.SetParent(parent.transform);
-        other.transform.SetParent(parent.transform);
-        grandChild.transform.SetParent(child.transform);
+        child.transform.SetParent(parent.transform, false);
+        other.transform.SetParent(parent.transform, false);
+        grandChild.transform.SetParent(child.transform, false);
         Assert.Equal(new[] { child }, Finder.FindGameObjectsWithTagInChild(parent, "Player"));
     }
 

@@ -36,8 +36,6 @@ namespace UnityEngine
             {
                 case "hasPermission":
                     return granted.Contains(first);
-                case "isPermissionDeniedForever":
-                    return false;
                 case "requestPermission":
                     // The user accepts; the Java side tells the game through the player.
                     granted.Add(first);
@@ -51,7 +49,7 @@ namespace UnityEngine
                     Application.Quit();
                     return null;
                 case "shareImage":
-                    Share(args.Length == 1 && args[0] is string[] ? (string[])args[0] : args.Select(a => a as string).ToArray());
+                    Share(args.Select(a => a as string).ToArray());
                     return null;
             }
             return null;
@@ -62,8 +60,6 @@ namespace UnityEngine
         // Long texts (an encoded picture) are shown by their length only.
         private static string Show(object arg)
         {
-            string[] list = arg as string[];
-            if (list != null) return "[" + string.Join(", ", list.Select(Show)) + "]";
             string s = Convert.ToString(arg);
             return s != null && s.Length > 80 ? "<" + s.Length + " chars>" : s;
         }

@@ -60,10 +60,6 @@ namespace UnityEngine
             {
                 case WaitForSeconds w: c.wake = Time.time + w.seconds; break;
                 case Coroutine k: if (!k.done) c.waitFor = k; break;
-                case IEnumerator e:
-                    Coroutine inner = Start(c.owner, e);
-                    if (inner != null && !inner.done) c.waitFor = inner;
-                    break;
             }
         }
 

@@ -33,8 +33,6 @@ namespace UnityEngine
         public TextAsset(string text) { this.text = text; }
 
         public string text { get; }
-
-        public override string ToString() { return text; }
     }
 
     // Assets under Resources/: a text asset is the file Resources/<path>.txt beside the game assembly.
@@ -79,26 +77,12 @@ namespace UnityEngine
         }
     }
 
-    public enum SystemLanguage
-    {
-        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English,
-        Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian,
-        Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian,
-        Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified,
-        ChineseTraditional, Unknown
-    }
+    public enum SystemLanguage { English }
 
-    // Log lines go to the Printer only when Echo is on (off by default, to keep runs quiet).
+    // Log lines are dropped: the stand-ins print what the game does outside itself
     public static class Debug
     {
-        public static bool Echo;
-
-        public static void Log(object message) { Write("[log] ", message); }
-        public static void LogError(object message) { Write("[error] ", message); }
-
-        static void Write(string prefix, object message)
-        {
-            if (Echo) Printer.Print(prefix + (message == null ? "Null" : message.ToString()));
-        }
+        public static void Log(object message) { }
+        public static void LogError(object message) { }
     }
 }

@@ -43,7 +43,6 @@ namespace UnityEngine
             }
             Each("Update");
             Scheduler.Tick();
-            Each("LateUpdate");
             if (SceneManager.pending is int next) Load(next);
         }
 
@@ -56,7 +55,7 @@ namespace UnityEngine
                 if (!mb.started)
                 {
                     mb.started = true;
-                    if (Engine.Call(mb, "Start") is IEnumerator routine) mb.StartCoroutine(routine);
+                    Engine.Call(mb, "Start");
                     if (mb.destroyed || !mb.live) continue;
                 }
                 if (message != null) Engine.Call(mb, message);

@@ -82,12 +82,10 @@ namespace UnityEngine
             else c.OnLive(false);
         }
 
-        // A component leaving: its coroutines stopped, OnDestroy if it woke.
+        // A component leaving: its coroutines stopped.
         static void Retire(Component c)
         {
-            if (!(c is MonoBehaviour mb)) return;
-            Scheduler.StopAll(mb);
-            if (mb.awoken) Call(mb, "OnDestroy");
+            if (c is MonoBehaviour mb) Scheduler.StopAll(mb);
         }
 
         internal static void DestroyComponent(Component c)
@@ -126,14 +124,14 @@ namespace UnityEngine
             return got;
         }
 
-        // Calls the method taking the value if there is one, else the one taking nothing; a returned IEnumerator is started.
+        // Calls the method taking the value if there is one, else the one taking nothing.
         internal static bool Send(MonoBehaviour mb, string name, object value)
         {
             MethodInfo[] ms = Methods(mb.GetType(), name);
             MethodInfo one = ms.FirstOrDefault(m => m.GetParameters().Length == 1 && Accepts(m.GetParameters()[0].ParameterType, value));
             MethodInfo m = one ?? ms.FirstOrDefault(x => x.GetParameters().Length == 0);
             if (m == null) return false;
-            if (Run(m, mb, one != null ? new[] { value } : null) is IEnumerator e && m.ReturnType == typeof(IEnumerator)) mb.StartCoroutine(e);
+            Run(m, mb, one != null ? new[] { value } : null);
             return true;
         }
 

@@ -12,11 +12,8 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-
-        public void SetTrigger(string name) { parameters[name] = true; }
-        public void SetBool(string name, bool value) { parameters[name] = value; }
-        public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
+        public void SetTrigger(string name) { }
+        public void SetBool(string name, bool value) { }
     }
 
     // Plays for duration seconds of game time (or until Stop); plays on activation if playOnAwake.

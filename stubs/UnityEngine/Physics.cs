@@ -105,7 +105,7 @@ namespace UnityEngine
             touching2D = Triggers(Engine.components.OfType<BoxCollider2D>().ToArray(), touching2D, true,
                 "OnTriggerEnter2D", null, "OnTriggerExit2D");
             touching3D = Triggers(Engine.components.OfType<BoxCollider>().ToArray(), touching3D, false,
-                "OnTriggerEnter", "OnTriggerStay", "OnTriggerExit");
+                "OnTriggerEnter", "OnTriggerStay", null);
         }
 
         static List<(Behaviour a, Behaviour b)> Triggers(Behaviour[] all, List<(Behaviour a, Behaviour b)> before, bool flat,
@@ -119,7 +119,8 @@ namespace UnityEngine
                     if (cs[i].gameObject != cs[j].gameObject && Overlap(boxes[i], boxes[j], flat)) now.Add((cs[i], cs[j]));
             var was = new HashSet<(Behaviour, Behaviour)>(before);
             var isNow = new HashSet<(Behaviour, Behaviour)>(now);
-            foreach (var p in before.Where(p => !isNow.Contains(p))) Send(p, exit);
+            if (exit != null)
+                foreach (var p in before.Where(p => !isNow.Contains(p))) Send(p, exit);
             foreach (var p in now)
                 if (!was.Contains(p)) Send(p, enter);
                 else if (stay != null) Send(p, stay);
