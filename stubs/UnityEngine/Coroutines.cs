@@ -34,11 +34,7 @@ namespace UnityEngine
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) return null;
-            if (owner.destroyed || owner.gameObject.dying || !owner.gameObject.activeInHierarchy)
-            {
-                Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
-                return null;
-            }
+            if (owner.destroyed || owner.gameObject.dying || !owner.gameObject.activeInHierarchy) return null;
             var c = new Coroutine { owner = owner, routine = routine };
             running.Add(c);
             Step(c);

@@ -83,6 +83,5 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { }
-        public static void LogError(object message) { }
     }
 }

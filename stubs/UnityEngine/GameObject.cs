@@ -70,16 +70,12 @@ namespace UnityEngine
 
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
-            if (!Engine.Deliver(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+            Engine.Deliver(this, methodName, value);
         }
 
         public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
-            bool got = false;
-            for (Transform t = transform; t != null; t = t.parent) got |= Engine.Deliver(t.gameObject, methodName, value);
-            if (!got && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+            for (Transform t = transform; t != null; t = t.parent) Engine.Deliver(t.gameObject, methodName, value);
         }
 
         public static GameObject Find(string nameOrPath)

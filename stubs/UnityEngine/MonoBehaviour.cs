@@ -114,25 +114,21 @@ namespace UnityEngine
             return m == null ? null : Run(m, target, null);
         }
 
-        // Sends a message to every script on the object (disabled ones too); true if one had the method.
-        internal static bool Deliver(GameObject go, string name, object value)
+        // Sends a message to every script on the object (disabled ones too).
+        internal static void Deliver(GameObject go, string name, object value)
         {
-            if (go == null || !go.activeInHierarchy) return false;
-            bool got = false;
+            if (go == null || !go.activeInHierarchy) return;
             foreach (Component c in go.components.ToArray())
-                if (!c.destroyed && c is MonoBehaviour mb) got |= Send(mb, name, value);
-            return got;
+                if (!c.destroyed && c is MonoBehaviour mb) Send(mb, name, value);
         }
 
         // Calls the method taking the value if there is one, else the one taking nothing.
-        internal static bool Send(MonoBehaviour mb, string name, object value)
+        internal static void Send(MonoBehaviour mb, string name, object value)
         {
             MethodInfo[] ms = Methods(mb.GetType(), name);
             MethodInfo one = ms.FirstOrDefault(m => m.GetParameters().Length == 1 && Accepts(m.GetParameters()[0].ParameterType, value));
             MethodInfo m = one ?? ms.FirstOrDefault(x => x.GetParameters().Length == 0);
-            if (m == null) return false;
-            Run(m, mb, one != null ? new[] { value } : null);
-            return true;
+            if (m != null) Run(m, mb, one != null ? new[] { value } : null);
         }
 
         static bool Accepts(Type p, object value)

@@ -36,7 +36,7 @@ namespace UnityEngine
         {
             if (obj == null) return;
             if (obj is GameObject go) Engine.DestroyObject(go);
-            else if (obj is Transform) Debug.LogError("Destroying the transform component is not allowed");
+            else if (obj is Transform) return;      // the transform component is not destroyed
             else if (obj is Component c) Engine.DestroyComponent(c);
             else obj.destroyed = true;
         }
