@@ -98,7 +98,11 @@ public class AdService : MonoBehaviour
 
     private void FetchInterstitalAd()
     {
+        if (interstitialAd != null)
+            interstitialAd.Destroy();
         interstitialAd = new InterstitialAd(GetInterstitialID());
+        isInterstitialAdEventSet = false;
+        InitInterstitalAdEvents();
         interstitialAd.LoadAd(new AdRequest.Builder().Build());
 
         AppLovin.PreloadInterstitial();
@@ -147,7 +151,7 @@ public class AdService : MonoBehaviour
         {
             VideoFinished(false);
         }
-        else if (events.Contains("USERCLOSEDEARLY "))
+        else if (events.Contains("USERCLOSEDEARLY"))
         {
             VideoFinished(false);
         }
@@ -171,7 +175,7 @@ public class AdService : MonoBehaviour
 
     void OnAdRewarded(object sender, EventArgs e)
     {
-        VideoFinished(true);
+        VideoFinished(false);
     }
 
     private void VideoFinished(bool isFinished)

@@ -380,7 +380,7 @@ public class Notification : MonoBehaviour {
                     ClosePopUp((bool isClosed) => { RateApp.Rate(); isClicked = false; RateApp.DoNotShowRateOffer(); });
                     break;
                 case TYPE.REVIVAL:
-                    ClosePopUp((bool isClosed) => { AdService.ShowVideoAd((bool isVideoFinished) => { GameManager.Instance.DoRevive(); }); isClicked = false; });
+                    ClosePopUp((bool isClosed) => { AdService.ShowVideoAd((bool isVideoFinished) => { if (isVideoFinished) GameManager.Instance.DoRevive(); }); isClicked = false; });
                     break;
                 case TYPE.COIN_REVIVAL:
 

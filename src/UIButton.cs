@@ -178,6 +178,8 @@ public class UIButton : MonoBehaviour
     public void WatchAd(int rubyCount)
     {
         AdService.ShowVideoAd((bool isVideoFinished) => {
+            if (!isVideoFinished)
+                return;
             Notification.Instance.rubyCount.text = 25.ToString();
             SoundManager.Instance.PlaySound(SoundManager.Instance.celebrate);
             Notification.Instance.OpenPopUp(Localize.Instance.GetTextValue(Localize.GetMemberName(() => Messages.congratulation))

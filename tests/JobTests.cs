@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -199,6 +200,11 @@ public class JobTests : GameTest
     [Fact]
     public void J11_VideoAdRewardsAndReviveResumesWithLastScore()
     {
+        RewardBasedVideoAd.Instance.isClosedEarly = true;
+        Do("click UI/Offers/WatchAd WatchAd 25");
+        Assert.Equal(0, Balance());
+        Assert.Null(Popup());
+        RewardBasedVideoAd.Instance.isClosedEarly = false;
         Do("click UI/Offers/WatchAd WatchAd 25");
         Assert.True(Printed("Ads: rewarded video"));
         Assert.Equal(25, Balance());

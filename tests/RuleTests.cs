@@ -158,6 +158,14 @@ public class RuleTests : GameTest
     }
 
     [Fact]
+    public void EachInterstitialIsLoadedAgainAfterItCloses()
+    {
+        for (int i = 0; i < 3; i++)
+            AdService.ShowInterstitialAd();
+        Assert.Equal(3, Printer.Lines.Count(l => l.StartsWith("Ads: interstitial")));
+    }
+
+    [Fact]
     public void LocalizeLooksUpKeysMissingKeysAndMemberNames()
     {
         Localize l = Localize.Instance;

@@ -56,6 +56,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request) { loaded = true; }
         public bool IsLoaded() { return loaded; }
+        public void Destroy() { loaded = false; }
 
         public void Show()
         {
@@ -66,7 +67,8 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    /// <summary>One rewarded video for the app; a video is watched to the end, then must be loaded again.</summary>
+    /// <summary>One rewarded video for the app; a video is watched to the end (unless the user closes it
+    /// early: no reward), then must be loaded again.</summary>
     public class RewardBasedVideoAd
     {
         private static RewardBasedVideoAd instance = new RewardBasedVideoAd();
@@ -74,6 +76,7 @@ namespace GoogleMobileAds.Api
 
         private string id;
         private bool loaded;
+        public bool isClosedEarly;
 
         public event EventHandler<Reward> OnAdRewarded;
         public event EventHandler<EventArgs> OnAdClosed;
@@ -93,7 +96,8 @@ namespace GoogleMobileAds.Api
             if (!loaded) return;
             loaded = false;
             Printer.Print("Ads: rewarded video " + id + " shown");
-            OnAdRewarded?.Invoke(this, new Reward());
+            if (!isClosedEarly)
+                OnAdRewarded?.Invoke(this, new Reward());
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
 
