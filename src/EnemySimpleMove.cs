@@ -7,6 +7,7 @@ public class EnemySimpleMove : MonoBehaviour
     /// share.
     /// </summary>
     public static float dt;
+    static float dtTime;
 
     EnemyView enemyView;
     bool isToAttack;
@@ -22,6 +23,7 @@ public class EnemySimpleMove : MonoBehaviour
     }
 
     public void StopAllActions () {
+        isToAttack = false;
         enemyView.Walk (true);
     }
 
@@ -33,9 +35,11 @@ public class EnemySimpleMove : MonoBehaviour
 
         if (GlobalData.isInGamePlay && !GlobalData.isInPause)
             if (dt < 1f) {
-                // dt reaches 1 after 15 seconds of unpaused gameplay; the enemy then attacks if
-                // the ball has not moved.
-                dt += Time.deltaTime / 15f;
+                // dt reaches 1 after 15 seconds of unpaused gameplay (advanced once a physics step,
+                // however many instances share it); the enemy then attacks if the ball has not moved.
+                if (dtTime != Time.time)
+                    dt += Time.deltaTime / 15f;
+                dtTime = Time.time;
             } else {
                 if (!Controllers.self.ballController.isMoved) {
                     isToAttack = true;

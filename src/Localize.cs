@@ -163,7 +163,7 @@ public class Localize : MonoBehaviour
 		}
 	public string GetTextWithVariableKey(string key)
 		{
-		string varName = GetMemberName(() => key);
+		string varName = key;
 		Debug.Log(varName);
 		return currentLanguageKeyPair[varName];
 		}

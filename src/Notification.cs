@@ -444,6 +444,8 @@ public class Notification : MonoBehaviour {
 		
 		yield return PV.W_P2;
 		UIParentProgressBar.SetActive (false);
+		if (!isOpened)
+			canvas.SetActive (false);
 	}
 
     IEnumerator _ShowingPopUp()

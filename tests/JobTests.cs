@@ -82,7 +82,7 @@ public class JobTests : GameTest
         Assert.True(Active("UI/Pages/Challenge/Challenge0/Completed"));
         Assert.False(Active("UI/Pages/Challenge/Challenge0/Play"));
         Do("click UI/Pages/Challenge/Challenge2/Play PlayChallenge 2", "wait 1");
-        ClearField();   // an idle ball is attacked after 15 s / the number of simple movers
+        ClearField();   // an idle ball is attacked after 15 s
         Assert.Equal("0/99", Text("UI/Pages/GamePlay/Score"));
         Assert.True(Active("UI/Timer"));
         Do("wait 10");
@@ -176,9 +176,16 @@ public class JobTests : GameTest
         Do("click " + Menu + "Top/Shop Purchase", "wait 1", "click UI/Pages/Purchase/RemoveAd RemoveAd", "wait 1");
         Assert.True(Printed("Billing: purchase of " + StoreIDS.BUILD_ID + StoreIDS.REMOVE_AD));
         Assert.Equal("OOPS! - There was a problem during purchase! Please try again.", Popup());
+        Assert.True(Active("Persistent/Notification/Canvas"));
         Assert.False(Store.IsPurchased(".removead"));
         Do(Ok, "wait 1", "click UI/Pages/Purchase/Restore Restore", "wait 1");
         Assert.Equal("OOPS! - There was a problem during restore purchase! Please try again.", Popup());
+        // A progress bar hidden with no popup after it leaves no overlay
+        Do(Ok, "wait 1");
+        Notification.Instance.ShowProgressBar(isShown => { });
+        Notification.Instance.HideProgressBar();
+        Do("wait 1");
+        Assert.False(Active("Persistent/Notification/Canvas"));
         Assert.Empty(Host.Errors);
     }
 

@@ -166,6 +166,22 @@ public class RuleTests : GameTest
     }
 
     [Fact]
+    public void AStoppedGoalkeeperEndsItsAttack()
+    {
+        Do(Play, "wait 1");
+        EnemyView enemy = Enemies().First(e => e.gameObject.activeSelf && e.GetComponent<EnemySimpleMove>() != null);
+        Vector3 start = enemy.transform.position;
+        Do("wait 15.5");
+        Assert.NotEqual(start, enemy.transform.position);
+        EnemySimpleMove.dt = 0;    // as the ball's landing does before the goalkeepers are moved
+        enemy.StopActions();
+        start = enemy.transform.position;
+        Do("wait 0.5");
+        Assert.Equal(start, enemy.transform.position);
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
     public void LocalizeLooksUpKeysMissingKeysAndMemberNames()
     {
         Localize l = Localize.Instance;
@@ -173,6 +189,7 @@ public class RuleTests : GameTest
         Assert.Equal("OOPS!", l.GetTextValue("oops"));
         Assert.Equal("If you like the game, would you please leave a review?", l.GetTextValue("if_you_like_this_game"));
         Assert.Equal("", l.GetTextValue("no_such_key"));
+        Assert.Equal("OOPS!", l.GetTextWithVariableKey("oops"));
         l.ChangeLanguage("French");
         Assert.Equal("OUPS !", l.GetTextValue("oops"));
     }
