@@ -5,11 +5,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of the guide's section 8, driven as the player drives the game
+// One test a job the game offers, driven as the player drives the game
 public class JobTests : GameTest
 {
     [Fact]
-    public void J01_StartShowsMenuMusicColoursTextsOffersWhatsNewAndTutorial()
+    public void StartShowsMenuMusicColoursTextsOffersWhatsNewAndTutorial()
     {
         EnvironmentController env = Controllers.self.environmentController;
         Assert.Equal("Menu", Page());
@@ -27,7 +27,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J02_EndlessPointThenEnemyTouchShowsGameOverBestAndRate()
+    public void EndlessPointThenEnemyTouchShowsGameOverBestAndRate()
     {
         Do(Play, "wait 1");
         ClearField();
@@ -44,7 +44,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J03_CoinGivesOneRubyAndIdleBallIsAttacked()
+    public void CoinGivesOneRubyAndIdleBallIsAttacked()
     {
         // With the tests' seed the first point shows the coin at (-1.36, -0.47), and two goalkeepers attack
         CoinView coin = Controllers.self.coinController.coinView;
@@ -59,7 +59,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J04_ReplayShowsLoadingReloadsAndBringsMenuBack()
+    public void ReplayShowsLoadingReloadsAndBringsMenuBack()
     {
         Controllers old = Controllers.self;
         Do(Play, "wait 1");
@@ -75,7 +75,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J05_TimedChallengePaysRewardAndIsMarkedCompleted()
+    public void TimedChallengePaysRewardAndIsMarkedCompleted()
     {
         PlayerPrefs.SetInt("challenge_1", 1);
         Do("click " + Menu + "Bottom/Challenge ChallengePage", "wait 1");
@@ -96,7 +96,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J06_TournamentFeeFixtureJerseyAndLastMatchReward()
+    public void TournamentFeeFixtureJerseyAndLastMatchReward()
     {
         Store.Give("vc", 50);
         Do("click " + Menu + "Bottom/Tournament TournamentPage", "wait 1", "click UI/Pages/Tournament/Tournament0/Play Fixture 0");
@@ -118,7 +118,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J07_WheelRefusesTooFewRubiesThenPaysThePartUnderTheHook()
+    public void WheelRefusesTooFewRubiesThenPaysThePartUnderTheHook()
     {
         Store.Give("vc", 50);
         Do("click " + Menu + "Bottom/Fortune Fortune", "wait 1", "click UI/Pages/Fortune/Spin RotateWheel");
@@ -151,7 +151,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J08_ShopBuysAndUsesCharacterKeptAfterReloadAndRandomOffer()
+    public void ShopBuysAndUsesCharacterKeptAfterReloadAndRandomOffer()
     {
         Store.Give("vc", 200);
         Do("key Escape", "key Escape", "click " + Menu + "Top/Shop Purchase", "wait 1");
@@ -171,7 +171,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J09_RemoveAdsUnpaidAndRestoreShowPopups()
+    public void RemoveAdsUnpaidAndRestoreShowPopups()
     {
         Do("click " + Menu + "Top/Shop Purchase", "wait 1", "click UI/Pages/Purchase/RemoveAd RemoveAd", "wait 1");
         Assert.True(Printed("Billing: purchase of " + StoreIDS.BUILD_ID + StoreIDS.REMOVE_AD));
@@ -190,7 +190,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J10_FreeGiftAndGameOverGiftBoxGiveRubies()
+    public void FreeGiftAndGameOverGiftBoxGiveRubies()
     {
         Do("click UI/Offers/FreeGift FreeGift");
         Assert.Equal(25, Balance());
@@ -205,7 +205,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J11_VideoAdRewardsAndReviveResumesWithLastScore()
+    public void VideoAdRewardsAndReviveResumesWithLastScore()
     {
         RewardBasedVideoAd.Instance.isClosedEarly = true;
         Do("click UI/Offers/WatchAd WatchAd 25");
@@ -232,7 +232,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J12_BonusRoundPointsEarnRubiesShownAtTheEnd()
+    public void BonusRoundPointsEarnRubiesShownAtTheEnd()
     {
         Do("click " + Menu + "Bottom/BonusRound BonusRound", "wait 2");
         Assert.Equal("GamePlay", Page());
@@ -246,7 +246,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J13_EscapeClosesWhatsNewAndPromotionThenQuitOnYes()
+    public void EscapeClosesWhatsNewAndPromotionThenQuitOnYes()
     {
         Do("key Escape", "wait 1");
         Assert.False(Active("UI/UpdateInfo/Panel"));
@@ -261,7 +261,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J14_LanguageChoiceChangesTextsAndIsKept()
+    public void LanguageChoiceChangesTextsAndIsKept()
     {
         Do("key Escape", "key Escape", "click " + Menu + "Bottom/Toggle ToggleButton", "wait 1", "click " + Menu + "Bottom/Set2/Language LanguagePage", "wait 1",
             "click UI/Pages/Language/Languages/French ChangeLanguage French");
@@ -275,7 +275,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J15_SoundToggleMutesAndSwapsIcon()
+    public void SoundToggleMutesAndSwapsIcon()
     {
         Image icon = GameObject.Find(Menu + "Top/Sound").GetComponent<Image>();
         Do("click " + Menu + "Top/Sound ToggleSound");
@@ -288,7 +288,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J16_ShareAsksPermissionOnceThenSharesScreenshot()
+    public void ShareAsksPermissionOnceThenSharesScreenshot()
     {
         Do("click " + Menu + "Bottom/Set1/Share Share", "click " + Menu + "Bottom/Set1/Share Share");
         Assert.Single(Printer.Lines, l => l.Contains("requestPermission(android.permission.WRITE_EXTERNAL_STORAGE)"));
@@ -297,7 +297,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J17_RateYesLeaderboardAchievementsMoreGamesAndLike()
+    public void RateYesLeaderboardAchievementsMoreGamesAndLike()
     {
         Do(Play, "wait 1");
         ClearField();
@@ -316,7 +316,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J18_ButtonSetToggleSwapsSetsAndSurvivesADoublePress()
+    public void ButtonSetToggleSwapsSetsAndSurvivesADoublePress()
     {
         Do("click " + Menu + "Bottom/Toggle ToggleButton", "click " + Menu + "Bottom/Toggle ToggleButton", "wait 1");
         Assert.False(Active(Menu + "Bottom/Set1"));
@@ -328,7 +328,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J19_AndroidCallsDialogAndQuit()
+    public void AndroidCallsDialogAndQuit()
     {
         bool accepted = false;
         AndroidNativeActivity.ShowAndroidAlertDialog("T", "M", "Y", "N", () => accepted = true);
