@@ -54,17 +54,17 @@ public class AndroidNativeActivity : MonoBehaviour
 		return Permission.CallStatic<bool>("isPermissionDeniedForever", GetPermissionString(permission));
 		}
 
-	public static void RequestPremission(AndroidPermission permission)
+	public static void RequestPermission(AndroidPermission permission)
 		{
 		AndroidJavaClass Permission = new AndroidJavaClass(UNITY_PACKAGE_NAME + ".Permission");
 		Permission.CallStatic("requestPermission", GetPermissionString(permission));
 		}
 
-	public static string GetPermissionString(AndroidPermission permittion)
+	public static string GetPermissionString(AndroidPermission permission)
 		{
 		// Appends the enum member name, so a member named CAMERA gives
 		// "android.permission.CAMERA". Members must be spelled exactly as the Android constant.
-		return "android.permission." + permittion.ToString();
+		return "android.permission." + permission.ToString();
 		}
 
 	void _OnPermissionGranted(String permission)

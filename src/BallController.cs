@@ -17,7 +17,7 @@ public class BallController : MonoBehaviour
     private float jumpTime;
     private bool isJumping;
     public bool isToPoint;
-    private Vector3 targetPositon;
+    private Vector3 targetPosition;
     private Vector3 startPosition;
 
     private Vector3 startScale = Vector3.one;
@@ -31,8 +31,8 @@ public class BallController : MonoBehaviour
 	void Start()
     {
         startPosition = ballView.ballTransform.position;
-        targetPositon = startPosition;
-        UpdateItem(PurchaseManager.Insatnce.GetLastItemInfo().characterSprite);
+        targetPosition = startPosition;
+        UpdateItem(PurchaseManager.Instance.GetLastItemInfo().characterSprite);
     }
 
     public void UpdateItem(Sprite sprite)
@@ -46,39 +46,39 @@ public class BallController : MonoBehaviour
         {
             isMoved = true;
             ballView.ballSpriteAnim.enabled = false;
-            Controllers.self.environmentController.StopAudienceCelebreation();
+            Controllers.self.environmentController.StopAudienceCelebration();
             Controllers.self.tutorialController.UpdateInput(Input.mousePosition);
             SoundManager.Instance.PlaySound(SoundManager.Instance.tap);
 
             Vector3 mousePosition = CameraController.mainCamera.ScreenToWorldPoint(Input.mousePosition);
             startPosition = ballView.ballTransform.position;
-            targetPositon = startPosition;
+            targetPosition = startPosition;
 
             //Moving ball to where tapped on screen
-            targetPositon.x = mousePosition.x;
-            if (targetPositon.x - startPosition.x > maxXRange)
+            targetPosition.x = mousePosition.x;
+            if (targetPosition.x - startPosition.x > maxXRange)
             {
-                targetPositon.x = startPosition.x + maxXRange;
+                targetPosition.x = startPosition.x + maxXRange;
             }
-            else if (targetPositon.x - startPosition.x < -maxXRange)
+            else if (targetPosition.x - startPosition.x < -maxXRange)
             {
-                targetPositon.x = startPosition.x - maxXRange;
+                targetPosition.x = startPosition.x - maxXRange;
             }
 
             //Clamping X value to play area
-            if (targetPositon.x > Controllers.self.environmentController.fieldSize)
+            if (targetPosition.x > Controllers.self.environmentController.fieldSize)
             {
-                targetPositon.x = Controllers.self.environmentController.fieldSize;
+                targetPosition.x = Controllers.self.environmentController.fieldSize;
             }
-            else if (targetPositon.x < -Controllers.self.environmentController.fieldSize)
+            else if (targetPosition.x < -Controllers.self.environmentController.fieldSize)
             {
-                targetPositon.x = -Controllers.self.environmentController.fieldSize;
+                targetPosition.x = -Controllers.self.environmentController.fieldSize;
             }
 
             //Clamp ball going out of top
-            if (targetPositon.y > 3.5f)
+            if (targetPosition.y > 3.5f)
             {
-                targetPositon.y = 3.5f;
+                targetPosition.y = 3.5f;
             }
 
             //Calculation of ball rotation on tap
@@ -90,7 +90,7 @@ public class BallController : MonoBehaviour
             //Bring ball in front when ball tapped
             ballView.ballSprite.sortingOrder = 6;
         }
-        ballView.shadowTransform.position = Vector3.Lerp(ballView.shadowTransform.position, targetPositon, Time.deltaTime * shadowMoveSpeed);
+        ballView.shadowTransform.position = Vector3.Lerp(ballView.shadowTransform.position, targetPosition, Time.deltaTime * shadowMoveSpeed);
     }
 
     private void FixedUpdate()
@@ -120,7 +120,7 @@ public class BallController : MonoBehaviour
 			
             if (!GlobalData.isToCheckHit)
             {
-				if (ballView.ballTransform.position.y > 3.5f && (targetPositon.x < 0.31f && targetPositon.x > -0.31f))
+				if (ballView.ballTransform.position.y > 3.5f && (targetPosition.x < 0.31f && targetPosition.x > -0.31f))
 				{
 					isToPoint = true;
 				}
@@ -129,7 +129,7 @@ public class BallController : MonoBehaviour
             ballView.ballTransform.rotation = Quaternion.Slerp(ballView.ballTransform.rotation, Quaternion.Euler(targetRotation), jumpTime);
             ballView.ballSprite.gameObject.transform.localScale = Vector3.Lerp(startScale, startScale, jumpTime) + scaleTarget * jumpScale;
             ballView.shadowTransform.localScale = Vector3.Lerp(startScale, Vect.pointFive, jumpTime) + scaleTarget * jumpScale;
-            ballView.ballTransform.position = Vector3.Lerp(startPosition, targetPositon, jumpTime) + offset * jumpHeight;
+            ballView.ballTransform.position = Vector3.Lerp(startPosition, targetPosition, jumpTime) + offset * jumpHeight;
         }
         else
         {
@@ -158,7 +158,7 @@ public class BallController : MonoBehaviour
                 StartCoroutine(Controllers.self.ballController.HideAndShow());
                 Controllers.self.coinController.ShowCoin();
                 Controllers.self.environmentController.celebrationParticles.Play();
-                Controllers.self.environmentController.StartAudienceCelebratation();
+                Controllers.self.environmentController.StartAudienceCelebration();
 
                 Controllers.self.gamePlayController.CheckGameOver();
             }
@@ -188,7 +188,7 @@ public class BallController : MonoBehaviour
         ballView.ballSprite.gameObject.transform.localScale = Vect.zero;
         ballView.ballTransform.position = resetPosition;
         startPosition = ballView.ballTransform.position;
-        targetPositon = startPosition;
+        targetPosition = startPosition;
         ballView.shadowTransform.position = ballView.ballTransform.position;
         ballView.ballSprite.color = Color.white;
         ballView.shadowSprite.color = Color.white;

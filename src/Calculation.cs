@@ -3,10 +3,10 @@ using System.Collections.Generic;
 
 public static class Calculation
 {
-    public static float GetAngle (Vector3 angle1, Vector3 angel2) {
-        float angle = Vector3.Angle (angle1, angel2);
+    public static float GetAngle (Vector3 angle1, Vector3 angle2) {
+        float angle = Vector3.Angle (angle1, angle2);
         // The sign of the cross product's y gives a signed angle in the range -180 to 180.
-        if (Vector3.Cross (angle1, angel2).y < 0) {
+        if (Vector3.Cross (angle1, angle2).y < 0) {
             angle = -angle;
         }
         return angle;

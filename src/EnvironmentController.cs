@@ -17,12 +17,12 @@ public class EnvironmentController : MonoBehaviour {
     fieldSR.sprite = environments[index].field;
   }
 
-  public void StartAudienceCelebratation()
+  public void StartAudienceCelebration()
   {
     audianceAnim.SetBool("isToCelebrate", true);
   }
   
-  public void StopAudienceCelebreation()
+  public void StopAudienceCelebration()
   {
     audianceAnim.SetBool("isToCelebrate",false);
   }

@@ -95,7 +95,7 @@ public class GameManager : MonoBehaviour
         SoundManager.Instance.StopSound(SoundManager.Instance.bgSound);
         if (showUI)
         {
-            StartCoroutine(Shoiwng());
+            StartCoroutine(Showing());
             StartCoroutine(StartMenuSound());
         }
 
@@ -112,7 +112,7 @@ public class GameManager : MonoBehaviour
         SoundManager.Instance.PlaySound(SoundManager.Instance.menuBgSound);
     }
 
-    private IEnumerator Shoiwng()
+    private IEnumerator Showing()
     {
         yield return Wait.one;
         UI.Instance.Show(UI.Instance.gameOverPrefab, true, false);

@@ -43,7 +43,7 @@ public class IncentiveService : MonoBehaviour {
 			watchAdButton.SetActive (true);
 		}
 
-		if (Store.GetBalance(StoreIDS.VIRTUAL_CURRENCY)>=100 && PurchaseManager.Insatnce.IsCharactersAvailable()) {			
+		if (Store.GetBalance(StoreIDS.VIRTUAL_CURRENCY)>=100 && PurchaseManager.Instance.IsCharactersAvailable()) {			
 			characterOfferButton.SetActive (true);
 		}
 	}

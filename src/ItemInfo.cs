@@ -14,6 +14,6 @@ public class ItemInfo : MonoBehaviour
 	
 	public void Select () 
 	{
-		PurchaseManager.Insatnce.Select (this);
+		PurchaseManager.Instance.Select (this);
 	}
 }

@@ -106,12 +106,12 @@ public class Localize : MonoBehaviour
 			}
 
 		int length = output.GetLength(0);
-		string delimer = ",";
+		string delimiter = ",";
 		StringBuilder sb = new StringBuilder();
 
 		for(int index = 0; index < length; index++)
 			{
-			sb.AppendLine(string.Join(delimer, output[index]));
+			sb.AppendLine(string.Join(delimiter, output[index]));
 			}
 
 		string filePath = GetPath();

@@ -12,7 +12,7 @@ public class Navigation : MonoBehaviour
 	public Image loadingPanel;
 	[HideInInspector]
 	public bool isInLoading;
-	private bool isToEndAutomateically = false;
+	private bool isToEndAutomatically = false;
 	public float loadingTime = 0.2f;
 
 	void Awake()
@@ -121,7 +121,7 @@ public class Navigation : MonoBehaviour
 
 	void OnSceneLoaded(Scene scene, LoadSceneMode mode)
 	{
-		if (isToEndAutomateically)
+		if (isToEndAutomatically)
 		{
 			EndLoadingLevel();
 		}
@@ -129,7 +129,7 @@ public class Navigation : MonoBehaviour
 	IEnumerator StartLoading(int level, bool autoEnd)
 	{
 		isInLoading = true;
-		isToEndAutomateically = autoEnd;
+		isToEndAutomatically = autoEnd;
 		canvas.gameObject.SetActive(true);
 		Color loadingPanelColor = loadingPanel.color;
 		loadingPanelColor.a = 0f;
@@ -142,7 +142,7 @@ public class Navigation : MonoBehaviour
 	{
 		yield return StartCoroutine(Actions.FadeTo(loadingPanel, 0, loadingTime));
 		canvas.gameObject.SetActive(false);
-		isToEndAutomateically = true;
+		isToEndAutomatically = true;
 		isInLoading = false;
 	}
 }

@@ -32,7 +32,7 @@ public class PV : MonoBehaviour
     public static readonly Vector3 BALL_INITIAL_POSITION = new Vector3(0.182206f, 0.1822061f, 0.1822061f);
     public static readonly Vector3 BALL_SQUEEZE_POSITION = new Vector3(0.1548751f, 0.1548752f, 0.1548752f);
     public static readonly Vector3 BALL_SPAWN_POSITION = new Vector3(-0.311f, 2.07f, 0.855f);
-    public static readonly Vector3 CHARECTER_SPAWN_POSITION = new Vector3(-0.311f, 1.9f, 0.855f);
+    public static readonly Vector3 CHARACTER_SPAWN_POSITION = new Vector3(-0.311f, 1.9f, 0.855f);
     public static readonly Vector3 V_2P77 = new Vector3(2.772306f, 2.772306f, 2.772306f);
     public static readonly Vector3 V_1P3_1P3_1P3 = new Vector3(1.3f, 1.3f, 1.3f);
     public static readonly Vector3 CAMERA_DOWN_POSITION = new Vector3(-7.97f, 3.44f, -5.04f);

@@ -47,7 +47,7 @@ public class Permission : MonoBehaviour
     {
         if (!AndroidNativeActivity.IsPermitted(AndroidPermission.WRITE_EXTERNAL_STORAGE))
         {
-            AndroidNativeActivity.RequestPremission(AndroidPermission.WRITE_EXTERNAL_STORAGE);
+            AndroidNativeActivity.RequestPermission(AndroidPermission.WRITE_EXTERNAL_STORAGE);
         }
         else
         {

@@ -6,16 +6,16 @@ public class PurchaseManager : MonoBehaviour
     private const string LAST_ITEM = "LAST_ITEM";
     private const int PRICE = 100;
 
-    public static PurchaseManager Insatnce;
+    public static PurchaseManager Instance;
 
     // One template per character, named as its store id
     public ItemInfo[] items;
 
     private void Awake()
     {
-        if (Insatnce == null)
+        if (Instance == null)
         {
-            Insatnce = this;
+            Instance = this;
         }
     }
 

@@ -79,7 +79,7 @@ public class TournamentController : MonoBehaviour
 				SoundManager.Instance.PlaySound(SoundManager.Instance.celebrate);
 				Notification.Instance.OpenPopUp(Localize.Instance.GetTextValue(Localize.GetMemberName(() => Messages.congratulation)), Localize.Instance.GetTextValue("you_won"), Notification.TYPE.RUBY);
 
-				StartCoroutine(ShowingT());
+				StartCoroutine(ShowingTournaments());
 			}
 			else
 			{
@@ -107,7 +107,7 @@ public class TournamentController : MonoBehaviour
 		UI.Instance.Show(UI.Instance.fixturePrefab, true, false);
 	}
 
-	private IEnumerator ShowingT()
+	private IEnumerator ShowingTournaments()
 	{
 		yield return PV.W_1P5;
 		UI.Instance.Show(UI.Instance.tournamentPrefab, true, false);

@@ -198,7 +198,7 @@ public class UIButton : MonoBehaviour
 
     public void UnlockRandomCharacter()
     {
-        ItemInfo playerItemInfo = PurchaseManager.Insatnce.UnlockRandomCharacter();
+        ItemInfo playerItemInfo = PurchaseManager.Instance.UnlockRandomCharacter();
         Notification.Instance.characterImage.sprite = playerItemInfo.characterSprite;
         Notification.Instance.OpenPopUp(Localize.Instance.GetTextValue(Localize.GetMemberName(() => Messages.congratulation))
                 , Localize.Instance.GetTextValue("unlocked"), Notification.TYPE.CHARACTER_UNLOCK, isToReload: false);

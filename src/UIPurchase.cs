@@ -24,7 +24,7 @@ public class UIPurchase : MonoBehaviour
         temp.a = 0.9f;
         panelImage.color = temp;
         UIAdButton.CheckToRemoveAd(Store.IsPurchased(".removead"));
-        PurchaseManager.Insatnce.LoadItems(canvas);
+        PurchaseManager.Instance.LoadItems(canvas);
         UI.Instance.HideLoadingPanel();
         UIPurchasePageCurrency.UpdateCurrency(Store.GetBalance("vc"));
     }

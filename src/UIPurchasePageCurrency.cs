@@ -25,11 +25,11 @@ public class UIPurchasePageCurrency : MonoBehaviour
             Instance.StartCoroutine(Instance.IncreaseCurrency(isToAnimate, int.Parse(Instance.currencyText.text), currency));
         }
     }
-    IEnumerator IncreaseCurrency(bool isToanimate,int currentValue,int targetValue)
+    IEnumerator IncreaseCurrency(bool isToAnimate,int currentValue,int targetValue)
     {
-        increaseAnim.gameObject.SetActive(isToanimate);
-        increaseAnim.enabled = isToanimate;
-        if (isToanimate)
+        increaseAnim.gameObject.SetActive(isToAnimate);
+        increaseAnim.enabled = isToAnimate;
+        if (isToAnimate)
         {
             SoundManager.Instance.PlaySound(SoundManager.Instance.coinCount);
             float t = 0;
