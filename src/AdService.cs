@@ -127,7 +127,7 @@ public class AdService : MonoBehaviour
         if (!isVideoAdEventSet)
         {
             rewardBasedVideoAd.OnAdRewarded += OnAdRewarded;
-            rewardBasedVideoAd.OnAdClosed += OnAdRewarded;
+            rewardBasedVideoAd.OnAdClosed += OnVideoAdClosed;
 
             AppLovin.SetUnityAdListener(this.gameObject.name);
             isVideoAdEventSet = true;
@@ -173,7 +173,7 @@ public class AdService : MonoBehaviour
         VideoFinished(true);
     }
 
-    void OnAdRewarded(object sender, EventArgs e)
+    void OnVideoAdClosed(object sender, EventArgs e)
     {
         VideoFinished(false);
     }

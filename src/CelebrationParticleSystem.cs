@@ -34,14 +34,14 @@ public class CelebrationParticleSystem : MonoBehaviour
         // After Disable no new bursts start, and the object deactivates itself only once every
         // system has finished.
         if (isDisable) {
-            bool temp = true;
+            bool isAllStopped = true;
             for (int i = 0; i < particleSystems.Length; i++) {
                 if (particleSystems [i].gameObject.activeSelf) {
-                    temp = false;
+                    isAllStopped = false;
                 }
             }
 
-            if (temp) {
+            if (isAllStopped) {
                 gameObject.SetActive (false);
             }
         }

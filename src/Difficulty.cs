@@ -25,9 +25,9 @@ public static class Difficulty
     }
 
     static void UpdateChallengeDifficulty () {
-        int challengeIndex = Controllers.self.challengeController.currentChallenge.players;
+        int players = Controllers.self.challengeController.currentChallenge.players;
         // Only a challenge whose players value is 0 adds enemies, at scores 0, 3, 5 and 7.
-        if (challengeIndex == 0) {
+        if (players == 0) {
             if (ScoreManager.score == 0 || ScoreManager.score == 3 || ScoreManager.score == 5 || ScoreManager.score == 7) {
                 Controllers.self.enemyController.ActiveEnemy (1, string.Empty);
             }

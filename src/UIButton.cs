@@ -236,8 +236,8 @@ public class UIButton : MonoBehaviour
 
     public void RotateWheel()
     {
-        UIFortune.Instance.Rotate((int isFinished) => {
-            Notification.Instance.rubyCount.text = isFinished.ToString();
+        UIFortune.Instance.Rotate((int prize) => {
+            Notification.Instance.rubyCount.text = prize.ToString();
             SoundManager.Instance.PlaySound(SoundManager.Instance.celebrate);
             Notification.Instance.OpenPopUp(Localize.Instance.GetTextValue(Localize.GetMemberName(() => Messages.congratulation))
                 , Localize.Instance.GetTextValue("you_won"), Notification.TYPE.RUBY,isToReload:false);
