@@ -21,7 +21,7 @@ public class BallController : MonoBehaviour
     private Vector3 startPosition;
 
     private Vector3 startScale = Vector3.one;
-    private Vector3 targetScale = new Vector3(1.2f, 1.2f, 1.2f);
+    private Vector3 targetScale = Vect.zoomExtra;
     private Vector3 targetRotation;
     private Vector3 rotationOffset = new Vector3(0, 0, 90);
 

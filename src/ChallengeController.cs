@@ -44,7 +44,7 @@ public class ChallengeController : MonoBehaviour
             Notification.Instance.rubyCount.text = currentChallenge.rewardCoin.ToString();
             SoundManager.Instance.PlaySound(SoundManager.Instance.celebrate);
             Notification.Instance.OpenPopUp(Localize.Instance.GetTextValue(Localize.GetMemberName(() => Messages.congratulation)), Localize.Instance.GetTextValue("you_won"), Notification.TYPE.RUBY);
-            SetCurrentState(currentChallenge, 1);
+            SetCurrentState(currentChallenge, (int)GameState.COMPLETED);
             GameManager.Instance.DoGameOver(false, false);
             StartCoroutine(Showing());
         }

@@ -63,15 +63,15 @@ public class EnemySimpleMove : MonoBehaviour
     }
 
     public void OnTriggerEntered (Collider2D info) {
-        // Layer 12 entering the trigger starts the attack at once, without waiting for the timer.
-        if (info.gameObject.layer == 12) {
+        // The ball area entering the trigger starts the attack at once, without waiting for the timer.
+        if (info.gameObject.layer == CONSTANT.BALL_AREA_LAYER) {
             isToAttack = true;
             enemyView.Walk (true);
         }
     }
 
     public void OnTriggerExited (Collider2D info) {
-        if (info.gameObject.layer == 12) {
+        if (info.gameObject.layer == CONSTANT.BALL_AREA_LAYER) {
             
         }
     }

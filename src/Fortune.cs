@@ -29,7 +29,7 @@ public class Fortune : MonoBehaviour
 	/// </summary>
 	private int colorSetIndex;
 
-	private Vector3 zero = new Vector3(0, 0, 0);
+	private Vector3 zero = PV.V_0_0_0;
 
 	private GameObject lastCollidedPart;
 	private bool isToCheckWheel;
@@ -153,7 +153,7 @@ public class Fortune : MonoBehaviour
 		if(isStartedRotating && lastCollidedPart != colliderInfo.gameObject)
 			{
 			lastCollidedPart = colliderInfo.gameObject;
-			hook.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, -10));
+			hook.transform.localRotation = Quaternion.Euler(PV.V_0_0_M10);
 			SoundManager.Instance.PlaySound(SoundManager.Instance.wheelRotationHook);
 			}
 		}
