@@ -16,12 +16,9 @@ public class AsyncTask
     /// </summary>
     public bool IsDone {
         get {
-            bool temp;
             lock (_lock) {
-                temp = isFinished;
+                return isFinished;
             }
-
-            return temp;
         }
 
         set {

@@ -35,8 +35,6 @@ public static class Difficulty
     }
 
     static void UpdateTournamentDifficulty () {
-        int challengeIndex = Controllers.self.tournamentController.currentTournament.maxPlayers;
-
         // The match ends as soon as the score equals the target exactly.
         if (ScoreManager.score == Controllers.self.tournamentController.scoreToComleteMatch) {
             Controllers.self.tournamentController.OnTournamentComplete (false, true);

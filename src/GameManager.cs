@@ -6,10 +6,6 @@ public class GameManager : MonoBehaviour
 {
     public static GameManager Instance;
 
-	public GameManager()
-	{
-	}
-
     private void Awake()
     {
         if (Instance == null)

@@ -54,11 +54,11 @@ public class IncentiveService : MonoBehaviour {
 	}
 
 	private bool IsAlreadyDoneInFB (string key) {				
-		return (PlayerPrefs.GetInt(key) == 1)?true:false;
+		return PlayerPrefs.GetInt(key) == 1;
 	}
 
 	private bool IsToShowFirstTimeFreeOffer () {
-		return (PlayerPrefs.GetInt(FIRST_TIME_OFFER) == 0)?true:false;
+		return PlayerPrefs.GetInt(FIRST_TIME_OFFER) == 0;
 	}
 
 	private bool IsToShowDailyOffer () {

@@ -163,9 +163,8 @@ public class Localize : MonoBehaviour
 		}
 	public string GetTextWithVariableKey(string key)
 		{
-		string varName = key;
-		Debug.Log(varName);
-		return currentLanguageKeyPair[varName];
+		Debug.Log(key);
+		return currentLanguageKeyPair[key];
 		}
 	public string GetTextValue(string key)
 		{

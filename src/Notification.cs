@@ -71,7 +71,7 @@ public class Notification : MonoBehaviour {
 	public void ShowProgressBar(Action<bool> isShowing)
 	{
 		StartCoroutine (_ShowingProgressBar ((bool isShown) => {
-			isShowing((isShown == true) ? true : false);
+			isShowing(isShown);
 		}));
 	}
 
@@ -356,7 +356,7 @@ public class Notification : MonoBehaviour {
 
     public void ClosePopUp(Action<bool> done) {
         StartCoroutine(_ClosingPopUp((bool isClosed) => {
-            done((isClosed == true) ? true : false);
+            done(isClosed);
         }));
     }
 
